@@ -1,9 +1,5 @@
 using Wellelor.Pelleria.Client.Model.UserProfile;
-using Wellelor.Pelleria.Utility;
 using Wellelor.Pelleria;
-using Wellelor.Pelleria.ViewModel.Scenes;
-using elu;
-using MsgPack;
 using Wellelor.Pelleria.Model;
 
 namespace AssemblyCSharp

@@ -1,5 +1,4 @@
 using System;
-using Wellelor.Play.Common.EqualityComparer.Value;
 using Wellelor.Play.Log;
 using Wellelor.Pelleria.Model.Background;
 

@@ -1,7 +1,5 @@
 using System;
 using Wellelor.Play.Net;
-using Wellelor.Play.L10n.Client;
-using Wellelor.Play.Client;
 using Wellelor.Play.Protocol.Api.Shared;
 
 namespace Wellelor.Play.Net {

@@ -66,7 +66,7 @@ namespace Wellelor.Pelleria.Payment.Client
 
                 base64encoded = ParseUnityFormatAndCreateWellelorFormatiOS(receipt.Data);
             }
-            else if (receipt.Issuer == ReceiptIssuer.GooglePlayStore)
+            else if (receipt.Issuer == ReceiptIssuer.GooglePlay)
             {
                 receiptType = 2;
 

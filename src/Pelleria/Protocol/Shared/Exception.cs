@@ -91,4 +91,32 @@ namespace Wellelor.Pelleria.Protocol.Shared
         {
         }
     }
+
+    public class ReceiptExhaustedException : ServerException
+    {
+        public ReceiptExhaustedException(string text) : base(ErrorCode.ReceiptExhausted, text)
+        {
+        }
+    }
+
+    public class PelleriaInvalidReceiptException : ServerException
+    {
+        public PelleriaInvalidReceiptException(string text) : base(ErrorCode.PelleriaInvalidReceipt, text)
+        {
+        }
+    }
+
+    public class ReceiptAlreadyUsedException : ServerException
+    {
+        public ReceiptAlreadyUsedException(string text) : base(ErrorCode.ReceiptAlreadyUsed, text)
+        {
+        }
+    }
+
+    public class InvalidEmailException : ServerException
+    {
+        public InvalidEmailException(string text) : base(ErrorCode.InvalidEmail, text)
+        {
+        }
+    }
 }

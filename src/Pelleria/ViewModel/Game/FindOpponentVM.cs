@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
 using Wellelor.Pelleria.Client.Model.UserProfile;
-using Wellelor.Pelleria.Core.Class.Extensions;
 using Wellelor.Pelleria.Facebook;
 using Wellelor.Pelleria.Model.Game;
 using Wellelor.Pelleria.Texts.Ui;
 using Wellelor.Pelleria.ViewModel;
 using Wellelor.Pelleria.ViewModel.App;
-using Wellelor.Pelleria.ViewModel.Dialog.UserProfile;
-using Wellelor.Pelleria.ViewModel.Dialog.Game;
 using Wellelor.Play.Localization.Text;
 
 namespace Wellelor.Pelleria.ViewModel.Game

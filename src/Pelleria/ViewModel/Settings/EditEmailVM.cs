@@ -3,18 +3,13 @@ using Wellelor.Pelleria.Model;
 using Wellelor.Pelleria.Client.Model.UserProfile;
 using Wellelor.Pelleria.Protocol.Api.Email;
 using Wellelor.Play.Net;
-using Wellelor.Play.StateMachine;
 using Wellelor.Pelleria.ViewModel.Login;
 using Wellelor.Pelleria.UI;
 using Wellelor.Pelleria.Client.Model;
-using Wellelor.Pelleria.Client.Json;
-using Wellelor.Pelleria.ViewModel.RecruitingMenu;
 using Wellelor.Play.Log;
 using Wellelor.Play.Protocol.Api.Shared;
 using Wellelor.Pelleria.Protocol.Shared;
-using Wellelor.Pelleria.Protocol.Api.UserProfile;
 using Wellelor.Pelleria.Client.Core.Email;
-using Wellelor.Pelleria.Client.Model.Lists;
 
 namespace Wellelor.Pelleria.ViewModel.Settings
 {

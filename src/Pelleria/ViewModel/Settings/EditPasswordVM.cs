@@ -1,6 +1,5 @@
 using System;
 using Wellelor.Pelleria.Client.Model.UserProfile;
-using elu;
 using Wellelor.Pelleria.UI;
 
 

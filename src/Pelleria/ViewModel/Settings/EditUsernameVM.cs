@@ -1,7 +1,6 @@
 using System;
 using Wellelor.Pelleria.Client.Model.UserProfile;
 using Wellelor.Pelleria.Model;
-using elu;
 using Wellelor.Pelleria.UI;
 
 
@@ -167,7 +166,7 @@ namespace Wellelor.Pelleria.ViewModel.Settings
 		{
 			// Availability is only queried for names that pass the format check, so malformed
 			// names cost no service call.
-			if (Model.UserProfile.Username.IsValid (username)) {
+			if (Model.Game.Username.IsValid (username)) {
 
 				bool available = usernameService.IsUsernameAvailable (username);
 				if (available) {

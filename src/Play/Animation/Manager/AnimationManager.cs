@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Wellelor.Play.Animation.Player;
 using Wellelor.Play.Log;
-using Wellelor.Pelleria.Time;
 using Wellelor.Pelleria.UI;
 
 namespace Wellelor.Play.Animation.Manager {

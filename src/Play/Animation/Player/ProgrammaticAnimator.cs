@@ -1,6 +1,5 @@
 using System;
 using Wellelor.Play.Log;
-using Wellelor.Pelleria.Model.UI.Panels.Credits;
 using Wellelor.Pelleria.UI;
 
 namespace Wellelor.Play.Animation.Player {

@@ -3,7 +3,6 @@ using Wellelor.Play.Log;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
 using UnityEngine.Purchasing;
-using UnityEngine.Events;
 
 namespace Wellelor.Play.Payment.Client.Unity
 {

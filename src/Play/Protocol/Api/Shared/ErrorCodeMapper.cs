@@ -1,7 +1,6 @@
 using System;
 using Wellelor.Play.Net;
 using Wellelor.Play.Payment.Client;
-using Wellelor.Play.Client;
 
 namespace Wellelor.Play.Protocol.Api.Shared { 
 	/// <summary>

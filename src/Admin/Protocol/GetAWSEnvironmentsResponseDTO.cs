@@ -1,0 +1,8 @@
+using Wellelor.Play.Protocol.Api.Shared;
+
+namespace Wellelor.Admin.Protocol
+{
+    public class GetAWSEnvironmentsResponseDTO : ResponseDTO
+    {
+    }
+}

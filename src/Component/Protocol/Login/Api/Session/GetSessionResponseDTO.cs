@@ -1,0 +1,8 @@
+using Wellelor.Play.Protocol.Api.Shared;
+
+namespace Wellelor.Component.Protocol.Login.Api.Session
+{
+    public class GetSessionResponseDTO : ResponseDTO
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Wellelor.Pelleria.Model.Announcements
+{
+    public class AnnouncementModel
+    {
+    }
+}

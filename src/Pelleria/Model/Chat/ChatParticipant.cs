@@ -1,0 +1,6 @@
+namespace Wellelor.Pelleria.Model.Chat
+{
+    public class ChatParticipant
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Wellelor.Pelleria.Model.Game
+{
+    public class RoundResultModel
+    {
+    }
+}

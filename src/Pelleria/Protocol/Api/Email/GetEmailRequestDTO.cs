@@ -1,0 +1,16 @@
+using Newtonsoft.Json;
+using Wellelor.Play.Protocol.Api.Shared;
+
+namespace Wellelor.Pelleria.Protocol.Api.Email
+{
+    public class GetEmailRequestDTO : RequestDTO
+    {
+        public GetEmailRequestDTO(string email)
+        {
+            Email = email;
+        }
+
+        [JsonProperty("email")]
+        public string Email { get; set; }
+    }
+}

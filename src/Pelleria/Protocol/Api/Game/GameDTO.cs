@@ -1,0 +1,6 @@
+namespace Wellelor.Pelleria.Protocol.Api.Game
+{
+    public class GameDTO
+    {
+    }
+}

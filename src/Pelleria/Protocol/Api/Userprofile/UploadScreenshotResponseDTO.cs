@@ -1,0 +1,8 @@
+using Wellelor.Play.Protocol.Api.Shared;
+
+namespace Wellelor.Pelleria.Protocol.Api.Userprofile
+{
+    public class UploadScreenshotResponseDTO : ResponseDTO
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Wellelor.Pelleria.UI
+{
+    public class MouseClick
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Wellelor.Pelleria.View.Game
+{
+    public class GridInfo
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Play.Accountstore.Model
+{
+    public class StoredAccount
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Wellelor.Play.Log
+{
+    public interface ILog
+    {
+        void Debug(string format, params object[] args);
+
+        void Warning(string format, params object[] args);
+    }
+}
