@@ -32,6 +32,11 @@ namespace UnityEngine
             }
         }
 
+        public static void Quit()
+        {
+            Console.Out.WriteLine("Quit");
+        }
+
         public static void OpenURL(string url)
         {
             Console.Out.WriteLine("OpenURL: " + url);

@@ -17,6 +17,15 @@ namespace UnityEngine
         }
 
         /// <summary>
+        /// Empties the scene, as loading a new one does; the host and tests call it before
+        /// building the scene.
+        /// </summary>
+        public static void ClearScene()
+        {
+            scene.Clear();
+        }
+
+        /// <summary>
         /// The first object in the scene with this name, or null.
         /// </summary>
         public static GameObject Find(string name)

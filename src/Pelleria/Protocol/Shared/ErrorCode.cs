@@ -19,5 +19,11 @@ namespace Wellelor.Pelleria.Protocol.Shared
         public const int PelleriaInvalidReceipt = 21;
         public const int ReceiptAlreadyUsed = 22;
         public const int InvalidEmail = 23;
+        public const int EmailInUse = 24;
+        public const int AlreadyWaitingForGame = 25;
+        public const int AlreadyWaitingForRandomGame = 26;
+        public const int MaxGamesReachedForOpponent = 27;
+        public const int MaxGamesReachedForYou = 28;
+        public const int FacebookAlreadyConnected = 29;
     }
 }

@@ -119,4 +119,46 @@ namespace Wellelor.Pelleria.Protocol.Shared
         {
         }
     }
+
+    public class EmailInUseException : ServerException
+    {
+        public EmailInUseException(string text) : base(ErrorCode.EmailInUse, text)
+        {
+        }
+    }
+
+    public class AlreadyWaitingForGameException : ServerException
+    {
+        public AlreadyWaitingForGameException(string text) : base(ErrorCode.AlreadyWaitingForGame, text)
+        {
+        }
+    }
+
+    public class AlreadyWaitingForRandomGameException : ServerException
+    {
+        public AlreadyWaitingForRandomGameException(string text) : base(ErrorCode.AlreadyWaitingForRandomGame, text)
+        {
+        }
+    }
+
+    public class MaxGamesReachedForOpponentException : ServerException
+    {
+        public MaxGamesReachedForOpponentException(string text) : base(ErrorCode.MaxGamesReachedForOpponent, text)
+        {
+        }
+    }
+
+    public class MaxGamesReachedForYouException : ServerException
+    {
+        public MaxGamesReachedForYouException(string text) : base(ErrorCode.MaxGamesReachedForYou, text)
+        {
+        }
+    }
+
+    public class FacebookAlreadyConnectedException : ServerException
+    {
+        public FacebookAlreadyConnectedException(string text) : base(ErrorCode.FacebookAlreadyConnected, text)
+        {
+        }
+    }
 }

@@ -1,0 +1,226 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using Scene;
+using Wellelor.Pelleria.Animation;
+using Wellelor.Pelleria.Model.Api;
+using Wellelor.Pelleria.UI;
+using Wellelor.Pelleria.View;
+using Wellelor.Pelleria.ViewModel;
+using Wellelor.Play.Animation.Manager;
+using Xunit;
+
+namespace Pelleria.Tests
+{
+    public class ViewTransitionTests
+    {
+        private readonly SceneViewFactory views = new SceneViewFactory();
+        private readonly AnimationManager manager;
+        private readonly IApplication application;
+        private readonly ViewTransitions transitions;
+
+        public ViewTransitionTests()
+        {
+            manager = new AnimationManager();
+            application = new UnityApplication();
+            transitions = new ViewTransitions(new PelleriaUI(new PelleriaAnimations(manager), application), views);
+        }
+
+        [Fact]
+        public void TheStackIsShownWithItsTransitionsAndAFloatingViewLivesWhileTheStackKeepsIt()
+        {
+            VM floating = new VM("F", TransitionType.NONE);
+            VM home = new VM("home", TransitionType.NONE), menu = new VM("menu", TransitionType.NONE);
+            VM list = new VM("list", TransitionType.SLIDE_FROM_RIGHT, floating);
+            VM detail = new VM("detail", TransitionType.PUSH_FROM_RIGHT, floating);
+            VM sheet = new VM("sheet", TransitionType.SLIDE_FROM_BOTTOM), dialog = new VM("dialog", TransitionType.APPEAR_WITH_FADE);
+
+            Show(menu, home);
+            Assert.Equal("home menu", Alive());
+            Assert.Equal(0, View(home).X + View(menu).X);
+
+            Show(list);
+            Widget homeView = View(home), menuView = View(menu), listView = View(list), floatingView = View(floating);
+            Assert.Equal(1080, listView.X);
+            Frame(100);
+            Assert.InRange(listView.X, 1, 1079);
+            Assert.Equal("F home list menu", Alive());
+            Show(detail);
+            Assert.Null(View(detail));
+            Until(() => menuView.IsDestroyed);
+            Assert.True(homeView.IsDestroyed);
+            Assert.Equal(0, listView.X);
+            Assert.Equal("detail F list", Alive());
+
+            Until(() => listView.IsDestroyed);
+            Assert.Equal(-1080, listView.X);
+            Assert.Equal(0, View(detail).X);
+            Assert.Same(floatingView, View(floating));
+
+            Show(sheet, detail);
+            float height = application.GetScaledScreenHeight();
+            Frame(0);
+            Assert.InRange(View(sheet).Y, -height, -height / 2);
+            Until(() => View(sheet).Y == 0);
+            Widget sheetView = View(sheet);
+            Show(detail);
+            Until(() => sheetView.IsDestroyed);
+            Assert.Equal(-height, sheetView.Y);
+            Assert.Equal("detail F", Alive());
+
+            Show(dialog);
+            Frame(50);
+            Assert.InRange(View(dialog).Opacity, 0.01f, 0.99f);
+            Until(() => View(detail) == null);
+            Assert.Equal(1, View(dialog).Opacity);
+            Assert.True(floatingView.IsDestroyed);
+            Assert.Equal("dialog", Alive());
+        }
+
+        [Fact]
+        public void LeftTransitionsMirrorTheRightOnes()
+        {
+            VM first = new VM("first", TransitionType.NONE), left = new VM("left", TransitionType.SLIDE_FROM_LEFT);
+            VM pusher = new VM("pusher", TransitionType.PUSH_FROM_LEFT);
+            Show(first);
+            Show(left, first);
+            Frame(100);
+            Assert.InRange(View(left).X, -1079, -1);
+            Until(() => View(left).X == 0);
+            Widget leftView = View(left);
+            Show(pusher);
+            Until(() => leftView.IsDestroyed);
+            Assert.Equal(1080, leftView.X);
+            Assert.Equal("pusher", Alive());
+
+            Show(left, pusher);
+            Until(() => View(left).X == 0);
+            leftView = View(left);
+            Show(pusher);
+            Until(() => leftView.IsDestroyed);
+            Assert.Equal(-1080, leftView.X);
+        }
+
+        [Fact]
+        public void ATopWithoutAnimationComesAndGoesAtOnceAndAFadingTopFadesOut()
+        {
+            VM first = new VM("first", TransitionType.NONE), plain = new VM("plain", TransitionType.NONE);
+            VM fading = new VM("fading", TransitionType.APPEAR_WITH_FADE);
+            Show(first);
+            Show(plain);
+            Assert.Equal("plain", Alive());
+            Show(first, plain);
+            Show(plain);
+            Assert.Equal("plain", Alive());
+
+            Show(fading, plain);
+            Until(() => View(fading).Opacity == 1);
+            Widget fadingView = View(fading);
+            Show(plain);
+            Frame(50);
+            Assert.InRange(fadingView.Opacity, 0.01f, 0.99f);
+            Assert.False(fadingView.IsDestroyed);
+            Until(() => fadingView.IsDestroyed);
+            Assert.Equal(0, fadingView.Opacity);
+        }
+
+        [Fact]
+        public void ViewsUnderANewTopComeInPlaceAfterItAndAPopRemovesThemAtOnce()
+        {
+            VM bottom = new VM("bottom", TransitionType.NONE), middle = new VM("middle", TransitionType.NONE);
+            VM top = new VM("top", TransitionType.SLIDE_FROM_RIGHT);
+            Show(bottom);
+            Show(top, middle, bottom);
+            Frame(100);
+            Assert.Null(View(middle));
+            Until(() => View(middle) != null);
+            Assert.Equal(0, View(middle).X);
+            Assert.Equal(0, View(top).X);
+
+            Widget topView = View(top), middleView = View(middle);
+            Show(bottom);
+            Assert.True(middleView.IsDestroyed);
+            Assert.False(topView.IsDestroyed);
+            Until(() => topView.IsDestroyed);
+            Assert.Equal(1080, topView.X);
+            Assert.Equal("bottom", Alive());
+        }
+
+        [Fact]
+        public void ANewFloatingViewIsCreatedBesideTheOldOneWhichGoesWithItsLastKeeper()
+        {
+            VM f = new VM("F", TransitionType.NONE), g = new VM("G", TransitionType.NONE), start = new VM("start", TransitionType.NONE);
+            VM a = new VM("a", TransitionType.SLIDE_FROM_RIGHT, f), b = new VM("b", TransitionType.SLIDE_FROM_RIGHT, g);
+            VM c = new VM("c", TransitionType.SLIDE_FROM_RIGHT, g);
+            Show(start);
+            Show(a);
+            Until(() => View(start) == null);
+            Widget fView = View(f);
+            Show(b, a);
+            Widget gView = View(g);
+            Assert.Equal(1080, gView.X);
+            Until(() => View(b).X == 0);
+            Assert.Equal(0, gView.X);
+            Assert.Equal("a b F G", Alive());
+
+            Show(c);
+            Until(() => View(a) == null);
+            Assert.True(fView.IsDestroyed);
+            Assert.Same(gView, View(g));
+            Assert.Equal("c G", Alive());
+        }
+
+        private void Show(params IVM[] stack)
+        {
+            manager.Update();
+            transitions.SetViews(new List<IVM>(stack));
+        }
+
+        private void Frame(int millis)
+        {
+            Thread.Sleep(millis);
+            manager.Update();
+        }
+
+        private void Until(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(2);
+            while (!done())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Frame(10);
+            }
+        }
+
+        private Widget View(IVM vm)
+        {
+            return views.ViewOf(vm);
+        }
+
+        private string Alive()
+        {
+            return string.Join(" ", views.Alive.Select(vm => vm.ToString()).OrderBy(name => name, StringComparer.OrdinalIgnoreCase));
+        }
+
+        private class VM : IVM
+        {
+            private readonly string name;
+
+            public VM(string name, TransitionType transitionType, IDisposable floatingVM = null)
+            {
+                this.name = name;
+                TransitionType = transitionType;
+                FloatingVM = floatingVM;
+            }
+
+            public TransitionType TransitionType { get; private set; }
+            public IDisposable FloatingVM { get; private set; }
+            public bool HasFloatingVM() { return FloatingVM != null; }
+            public void RefreshAllViews() { }
+            public void HardwareBackPressed() { }
+            public void Dispose() { }
+            public override string ToString() { return name; }
+        }
+    }
+}
