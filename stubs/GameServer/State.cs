@@ -38,7 +38,8 @@ namespace GameServer
     }
 
     /// <summary>
-    /// Tests seed and read this between requests.
+    /// Tests seed and read this between requests; AddUser and the event queue may also be used
+    /// while requests run.
     /// </summary>
     public class ServerState
     {
@@ -59,6 +60,10 @@ namespace GameServer
         public readonly List<User> Users = new List<User>();
         public readonly Dictionary<long, List<ServerEvent>> Events = new Dictionary<long, List<ServerEvent>>();
         public readonly List<Game> Games = new List<Game>();
+
+        /// <summary>
+        /// "userId:receipt" of each receipt credited.
+        /// </summary>
         public readonly HashSet<string> UsedReceipts = new HashSet<string>();
 
         /// <summary>
@@ -73,14 +78,17 @@ namespace GameServer
 
         public User AddUser(string username, string email, string password)
         {
-            User user = new User();
-            user.Id = Users.Count + 1;
-            user.Username = username;
-            user.Email = email;
-            user.Password = password;
-            user.SessionId = Guid.NewGuid().ToString("N");
-            Users.Add(user);
-            return user;
+            lock (this)
+            {
+                User user = new User();
+                user.Id = Users.Count + 1;
+                user.Username = username;
+                user.Email = email;
+                user.Password = password;
+                user.SessionId = Guid.NewGuid().ToString("N");
+                Users.Add(user);
+                return user;
+            }
         }
 
         public User FindUser(long id)
@@ -100,14 +108,17 @@ namespace GameServer
 
         public void QueueEvent(long userId, int type, Dictionary<string, object> parameters)
         {
-            if (!Events.ContainsKey(userId))
-            {
-                Events[userId] = new List<ServerEvent>();
-            }
             ServerEvent e = new ServerEvent();
             e.Type = type;
             e.Parameters = parameters;
-            Events[userId].Add(e);
+            lock (this)
+            {
+                if (!Events.ContainsKey(userId))
+                {
+                    Events[userId] = new List<ServerEvent>();
+                }
+                Events[userId].Add(e);
+            }
         }
 
         /// <summary>
@@ -115,13 +126,16 @@ namespace GameServer
         /// </summary>
         public List<ServerEvent> TakeEvents(long userId)
         {
-            List<ServerEvent> events;
-            if (!Events.TryGetValue(userId, out events))
+            lock (this)
             {
-                events = new List<ServerEvent>();
+                List<ServerEvent> events;
+                if (!Events.TryGetValue(userId, out events))
+                {
+                    events = new List<ServerEvent>();
+                }
+                Events.Remove(userId);
+                return events;
             }
-            Events.Remove(userId);
-            return events;
         }
 
         public int OpenGames(long userId)

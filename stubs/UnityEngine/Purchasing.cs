@@ -1,5 +1,6 @@
-// Stand-in for Unity IAP (UnityEngine.Purchasing): the store's interfaces and its plain data.
+// Stand-in for Unity IAP (UnityEngine.Purchasing): its interfaces and data, its initializing, and a stand-in store.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine.Purchasing
 {
@@ -29,6 +30,107 @@ namespace UnityEngine.Purchasing
     public interface IAppleExtensions
     {
         void RestoreTransactions(Action<bool> callback);
+    }
+
+    public class StandardPurchasingModule
+    {
+        public static StandardPurchasingModule Instance()
+        {
+            return new StandardPurchasingModule();
+        }
+    }
+
+    public class ConfigurationBuilder
+    {
+        internal readonly List<ProductDefinition> products = new List<ProductDefinition>();
+
+        public static ConfigurationBuilder Instance(StandardPurchasingModule module)
+        {
+            return new ConfigurationBuilder();
+        }
+
+        public ConfigurationBuilder AddProduct(string id, ProductType type)
+        {
+            products.Add(new ProductDefinition(id, type));
+            return this;
+        }
+    }
+
+    public static class UnityPurchasing
+    {
+        /// <summary>
+        /// Answers at once: OnInitialized with a stand-in store over the configured products that its catalog holds.
+        /// </summary>
+        public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
+        {
+            List<Product> products = new List<Product>();
+            foreach (ProductDefinition definition in builder.products)
+            {
+                ProductMetadata metadata;
+                if (StandInStore.Catalog.TryGetValue(definition.id, out metadata))
+                {
+                    products.Add(new Product(definition, metadata));
+                }
+            }
+            StandInStore store = new StandInStore(listener, new ProductCollection(products.ToArray()));
+            listener.OnInitialized(store, store);
+        }
+    }
+
+    /// <summary>
+    /// The store behind the stand-in: a purchase is unpaid (OnPurchaseFailed) unless PayForPurchases
+    /// is set; then ProcessPurchase gets a receipt of the "fake" store.
+    /// </summary>
+    public class StandInStore : IStoreController, IExtensionProvider, IAppleExtensions
+    {
+        /// <summary>
+        /// Store metadata by product id, given by the host or a test.
+        /// </summary>
+        public static readonly Dictionary<string, ProductMetadata> Catalog = new Dictionary<string, ProductMetadata>();
+
+        /// <summary>
+        /// Set by a test only.
+        /// </summary>
+        public static bool PayForPurchases;
+
+        /// <summary>
+        /// How many times RestoreTransactions ran.
+        /// </summary>
+        public static int RestoreTransactionsRuns;
+
+        private readonly IStoreListener listener;
+
+        public StandInStore(IStoreListener listener, ProductCollection products)
+        {
+            this.listener = listener;
+            this.products = products;
+        }
+
+        public ProductCollection products { get; private set; }
+
+        public void InitiatePurchase(string productId)
+        {
+            Product product = Array.Find(products.all, p => p.definition.id == productId);
+            if (!PayForPurchases)
+            {
+                listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
+                return;
+            }
+            product.transactionID = Guid.NewGuid().ToString();
+            product.receipt = "{\"Store\":\"fake\",\"TransactionID\":\"" + product.transactionID + "\",\"Payload\":\"ThisIsFakeReceiptData\"}";
+            listener.ProcessPurchase(new PurchaseEventArgs(product));
+        }
+
+        public T GetExtension<T>()
+        {
+            return (T)(object)this;
+        }
+
+        public void RestoreTransactions(Action<bool> callback)
+        {
+            RestoreTransactionsRuns++;
+            callback(true);
+        }
     }
 
     public class ProductCollection

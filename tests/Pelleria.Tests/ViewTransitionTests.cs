@@ -3,28 +3,18 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using Scene;
-using Wellelor.Pelleria.Animation;
-using Wellelor.Pelleria.Model.Api;
-using Wellelor.Pelleria.UI;
-using Wellelor.Pelleria.View;
 using Wellelor.Pelleria.ViewModel;
-using Wellelor.Play.Animation.Manager;
 using Xunit;
 
 namespace Pelleria.Tests
 {
-    public class ViewTransitionTests
+    public class ViewTransitionTests : IDisposable
     {
-        private readonly SceneViewFactory views = new SceneViewFactory();
-        private readonly AnimationManager manager;
-        private readonly IApplication application;
-        private readonly ViewTransitions transitions;
+        private readonly TestProgram program = new TestProgram();
 
-        public ViewTransitionTests()
+        public void Dispose()
         {
-            manager = new AnimationManager();
-            application = new UnityApplication();
-            transitions = new ViewTransitions(new PelleriaUI(new PelleriaAnimations(manager), application), views);
+            program.Dispose();
         }
 
         [Fact]
@@ -38,7 +28,8 @@ namespace Pelleria.Tests
 
             Show(menu, home);
             Assert.Equal("home menu", Alive());
-            Assert.Equal(0, View(home).X + View(menu).X);
+            Assert.Equal(0, View(home).X);
+            Assert.Equal(0, View(menu).X);
 
             Show(list);
             Widget homeView = View(home), menuView = View(menu), listView = View(list), floatingView = View(floating);
@@ -48,31 +39,31 @@ namespace Pelleria.Tests
             Assert.Equal("F home list menu", Alive());
             Show(detail);
             Assert.Null(View(detail));
-            Until(() => menuView.IsDestroyed);
+            program.RunUntil(() => menuView.IsDestroyed);
             Assert.True(homeView.IsDestroyed);
             Assert.Equal(0, listView.X);
             Assert.Equal("detail F list", Alive());
 
-            Until(() => listView.IsDestroyed);
+            program.RunUntil(() => listView.IsDestroyed);
             Assert.Equal(-1080, listView.X);
             Assert.Equal(0, View(detail).X);
             Assert.Same(floatingView, View(floating));
 
             Show(sheet, detail);
-            float height = application.GetScaledScreenHeight();
+            float height = program.Context.Application.GetScaledScreenHeight();
             Frame(0);
             Assert.InRange(View(sheet).Y, -height, -height / 2);
-            Until(() => View(sheet).Y == 0);
+            program.RunUntil(() => View(sheet).Y == 0);
             Widget sheetView = View(sheet);
             Show(detail);
-            Until(() => sheetView.IsDestroyed);
+            program.RunUntil(() => sheetView.IsDestroyed);
             Assert.Equal(-height, sheetView.Y);
             Assert.Equal("detail F", Alive());
 
             Show(dialog);
             Frame(50);
             Assert.InRange(View(dialog).Opacity, 0.01f, 0.99f);
-            Until(() => View(detail) == null);
+            program.RunUntil(() => View(detail) == null);
             Assert.Equal(1, View(dialog).Opacity);
             Assert.True(floatingView.IsDestroyed);
             Assert.Equal("dialog", Alive());
@@ -87,18 +78,18 @@ namespace Pelleria.Tests
             Show(left, first);
             Frame(100);
             Assert.InRange(View(left).X, -1079, -1);
-            Until(() => View(left).X == 0);
+            program.RunUntil(() => View(left).X == 0);
             Widget leftView = View(left);
             Show(pusher);
-            Until(() => leftView.IsDestroyed);
+            program.RunUntil(() => leftView.IsDestroyed);
             Assert.Equal(1080, leftView.X);
             Assert.Equal("pusher", Alive());
 
             Show(left, pusher);
-            Until(() => View(left).X == 0);
+            program.RunUntil(() => View(left).X == 0);
             leftView = View(left);
             Show(pusher);
-            Until(() => leftView.IsDestroyed);
+            program.RunUntil(() => leftView.IsDestroyed);
             Assert.Equal(-1080, leftView.X);
         }
 
@@ -115,13 +106,13 @@ namespace Pelleria.Tests
             Assert.Equal("plain", Alive());
 
             Show(fading, plain);
-            Until(() => View(fading).Opacity == 1);
+            program.RunUntil(() => View(fading).Opacity == 1);
             Widget fadingView = View(fading);
             Show(plain);
             Frame(50);
             Assert.InRange(fadingView.Opacity, 0.01f, 0.99f);
             Assert.False(fadingView.IsDestroyed);
-            Until(() => fadingView.IsDestroyed);
+            program.RunUntil(() => fadingView.IsDestroyed);
             Assert.Equal(0, fadingView.Opacity);
         }
 
@@ -134,7 +125,7 @@ namespace Pelleria.Tests
             Show(top, middle, bottom);
             Frame(100);
             Assert.Null(View(middle));
-            Until(() => View(middle) != null);
+            program.RunUntil(() => View(middle) != null);
             Assert.Equal(0, View(middle).X);
             Assert.Equal(0, View(top).X);
 
@@ -142,7 +133,7 @@ namespace Pelleria.Tests
             Show(bottom);
             Assert.True(middleView.IsDestroyed);
             Assert.False(topView.IsDestroyed);
-            Until(() => topView.IsDestroyed);
+            program.RunUntil(() => topView.IsDestroyed);
             Assert.Equal(1080, topView.X);
             Assert.Equal("bottom", Alive());
         }
@@ -155,52 +146,58 @@ namespace Pelleria.Tests
             VM c = new VM("c", TransitionType.SLIDE_FROM_RIGHT, g);
             Show(start);
             Show(a);
-            Until(() => View(start) == null);
+            program.RunUntil(() => View(start) == null);
             Widget fView = View(f);
             Show(b, a);
             Widget gView = View(g);
             Assert.Equal(1080, gView.X);
-            Until(() => View(b).X == 0);
+            program.RunUntil(() => View(b).X == 0);
             Assert.Equal(0, gView.X);
             Assert.Equal("a b F G", Alive());
 
             Show(c);
-            Until(() => View(a) == null);
+            program.RunUntil(() => View(a) == null);
             Assert.True(fView.IsDestroyed);
             Assert.Same(gView, View(g));
             Assert.Equal("c G", Alive());
         }
 
+        [Fact]
+        public void TakingOffATopWithAFloatingViewDeletesBoth()
+        {
+            VM f = new VM("F", TransitionType.NONE), bottom = new VM("bottom", TransitionType.NONE);
+            VM top = new VM("top", TransitionType.SLIDE_FROM_RIGHT, f);
+            Show(bottom);
+            Show(top, bottom);
+            program.RunUntil(() => View(top).X == 0);
+            Widget topView = View(top), fView = View(f);
+            Show(bottom);
+            program.RunUntil(() => topView.IsDestroyed);
+            Assert.True(fView.IsDestroyed);
+            Assert.Equal("bottom", Alive());
+        }
+
+        // A frame just before the change, so the new animation starts from about 0 ms.
         private void Show(params IVM[] stack)
         {
-            manager.Update();
-            transitions.SetViews(new List<IVM>(stack));
+            program.Frame();
+            program.Context.ViewTransitions.SetViews(new List<IVM>(stack));
         }
 
         private void Frame(int millis)
         {
             Thread.Sleep(millis);
-            manager.Update();
-        }
-
-        private void Until(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(2);
-            while (!done())
-            {
-                Assert.True(DateTime.Now < end, "timed out");
-                Frame(10);
-            }
+            program.Frame();
         }
 
         private Widget View(IVM vm)
         {
-            return views.ViewOf(vm);
+            return program.Views.ViewOf(vm);
         }
 
         private string Alive()
         {
-            return string.Join(" ", views.Alive.Select(vm => vm.ToString()).OrderBy(name => name, StringComparer.OrdinalIgnoreCase));
+            return string.Join(" ", program.Views.Alive.Select(vm => vm.ToString()).OrderBy(name => name, StringComparer.OrdinalIgnoreCase));
         }
 
         private class VM : IVM

@@ -209,13 +209,9 @@ namespace Wellelor.Pelleria.View
                 log.Debug("Create and Delete all views except the showing top one that should transition out:{0} ", ShowingTopVM);
                 CreateAndDeleteViewsExcept(ShowingTopVM);
                 var topInfo = ShowingTopInfo;
-                if (topInfo.vm.HasFloatingVM())
+                if (topInfo.vm.HasFloatingVM() && !FloatingVMsToKeep(newVMs).Contains(topInfo.vm.FloatingVM))
                 {
-                    TransitionOut(
-                        topInfo,
-                        topInfo.transitionType,
-                        () => { transitionOutInfo = null; }
-                    );
+                    DeleteFloatingView(topInfo.vm.FloatingVM);
                 }
                 // TransitionOutDone deletes the old top and then commits the new stack.
                 TransitionOut(

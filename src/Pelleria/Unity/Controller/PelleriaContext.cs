@@ -2,12 +2,21 @@ using UnityEngine;
 using Wellelor.Pelleria.Animation;
 using Wellelor.Pelleria.Asset;
 using Wellelor.Pelleria.Audio;
+using Wellelor.Pelleria.Client.Model.UserProfile;
 using Wellelor.Pelleria.Facebook;
+using Wellelor.Pelleria.Invite;
 using Wellelor.Pelleria.Model;
 using Wellelor.Pelleria.Model.Api;
 using Wellelor.Pelleria.Model.Background;
 using Wellelor.Pelleria.Parameters;
 using Wellelor.Pelleria.Payment.Client.Unity;
+using Wellelor.Pelleria.Model.Game;
+using Wellelor.Pelleria.Protocol.Api.Email;
+using Wellelor.Pelleria.Protocol.Api.Event;
+using Wellelor.Pelleria.Protocol.Api.Game;
+using Wellelor.Pelleria.Protocol.Api.Purchase;
+using Wellelor.Pelleria.Protocol.Api.Username;
+using Wellelor.Pelleria.Protocol.Api.Userprofile;
 using Wellelor.Pelleria.Protocol.Shared;
 using Wellelor.Pelleria.Storage;
 using Wellelor.Pelleria.Texts;
@@ -59,6 +68,7 @@ namespace Wellelor.Pelleria.Unity.Controller
             UI = new PelleriaUI(Animations, Application);
             ViewTransitions = new ViewTransitions(UI, viewFactory);
             PrefabInstantiator = new UnityPrefabInstantiator();
+            InviteManager = new UnityInviteManager();
 
             WavePlayer = new WavePlayer(new UnityAudioEmitterManager(), new UnityAudioWaveManager(), Storage);
             InteractNotifier = new AudioInteractNotifier(WavePlayer);
@@ -82,6 +92,7 @@ namespace Wellelor.Pelleria.Unity.Controller
         public IViewFactory ViewFactory { get; private set; }
         public ViewTransitions ViewTransitions { get; private set; }
         public IPrefabInstantiator PrefabInstantiator { get; private set; }
+        public IInviteManager InviteManager { get; private set; }
         public WavePlayer WavePlayer { get; private set; }
         public AudioInteractNotifier InteractNotifier { get; private set; }
         public LanguageCode Language { get; private set; }
@@ -95,6 +106,19 @@ namespace Wellelor.Pelleria.Unity.Controller
         public HttpService DirectService { get; private set; }
         public IApplicationStatusService StatusService { get; private set; }
         public ICheckAppStatusModel AppStatus { get; private set; }
+        public IEventService EventService { get; private set; }
+        public IPelleriaPurchaseService PurchaseService { get; private set; }
+        public IEmailService EmailService { get; private set; }
+        public IPelleriaUserProfileService UserProfileService { get; private set; }
+        public IGameService GameService { get; private set; }
+        public IUsernameService UsernameService { get; private set; }
+
+        public UserId UserId { get; private set; }
+        public SessionId SessionId { get; private set; }
+        public ModelEventReceiver EventReceiver { get; private set; }
+        public FindOpponentModel FindOpponent { get; private set; }
+        public UserProfileModel UserProfile { get; private set; }
+        public IUsernameCheckerModel UsernameChecker { get; private set; }
 
         /// <summary>
         /// Rebuilds the network part against the server URL that holds now: the stored override,
@@ -111,9 +135,33 @@ namespace Wellelor.Pelleria.Unity.Controller
             Service = new HttpService(ServerUrl, mapper, ResponseHandler);
             DirectService = new HttpService(ServerUrl, mapper, new DirectResponseHandler());
             StatusService = new ApplicationStatusService(Service);
+            EventService = new EventService(Service);
+            PurchaseService = new PelleriaPurchaseService(Service);
+            EmailService = new EmailService(Service);
+            UserProfileService = new PelleriaUserProfileService(Service);
+            GameService = new GameService(Service);
+            UsernameService = new UsernameService(DirectService);
 
             AppStatus = new CheckAppStatusModel(StatusService);
             AppStatus.CheckStatus();
+        }
+
+        /// <summary>
+        /// The sign-in handler, shaped as PlayerCreatedEventHandler: the services carry the session
+        /// from now on, and the signed-in part is built for the user.
+        /// </summary>
+        public void PlayerCreated(long userId, string sessionId)
+        {
+            UserId = new UserId(userId);
+            SessionId = new SessionId(sessionId);
+            Service.SetCookie("sessionId", sessionId);
+            DirectService.SetCookie("sessionId", sessionId);
+            EventReceiver = new ModelEventReceiver(EventService, Tasks);
+            EventReceiver.Start(UserId);
+            FindOpponent = new FindOpponentModel(UserProfileService, GameService, InviteManager, UserId);
+            UserProfile = new UserProfileModel(UserProfileService, UserId);
+            UserProfile.Refresh("sign-in");
+            UsernameChecker = new UsernameCheckerModel(UsernameService);
         }
 
         /// <summary>
