@@ -32,6 +32,7 @@ namespace Pelleria.Tests
                 program.RunUntil(() => answers.Count == 3);
 
                 Assert.Equal(new[] { "0:1", "1:2,2", "2:3,3,3" }, answers);
+                Assert.Contains("Fetching from storage " + urls[2], program.Log.ToString());
             }
         }
 

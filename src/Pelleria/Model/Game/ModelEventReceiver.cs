@@ -41,14 +41,11 @@ namespace Wellelor.Pelleria.Model.Game
 			get{ return task != null; }
 		}
 
-		/// <summary>
-		/// userId is stored before the running check, so a rejected second Start still replaces it.
-		/// </summary>
 		public void Start (UserId userId)
 		{
-			this.userId = userId;
 			if (Running)
 				throw new ApplicationException ("Background task already started!");
+			this.userId = userId;
 			stopped = false;
 			FetchEvents ();
 		}
