@@ -59,7 +59,8 @@ namespace UnityEngine.Purchasing
     public static class UnityPurchasing
     {
         /// <summary>
-        /// Answers at once: OnInitialized with a stand-in store over the configured products that its catalog holds.
+        /// Answers at once: OnInitialized with a stand-in store over every configured product, with the
+        /// catalog's metadata where it holds the product, else a plain default.
         /// </summary>
         public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
         {
@@ -67,10 +68,11 @@ namespace UnityEngine.Purchasing
             foreach (ProductDefinition definition in builder.products)
             {
                 ProductMetadata metadata;
-                if (StandInStore.Catalog.TryGetValue(definition.id, out metadata))
+                if (!StandInStore.Catalog.TryGetValue(definition.id, out metadata))
                 {
-                    products.Add(new Product(definition, metadata));
+                    metadata = new ProductMetadata("$0.99", definition.id, definition.id, "USD", 0.99m);
                 }
+                products.Add(new Product(definition, metadata));
             }
             StandInStore store = new StandInStore(listener, new ProductCollection(products.ToArray()));
             listener.OnInitialized(store, store);

@@ -16,13 +16,6 @@ namespace Pelleria.Tests
     {
         private readonly TestProgram program = new TestProgram();
 
-        public PurchaseTests()
-        {
-            StandInStore.Catalog["coinz_25"] = new ProductMetadata("$0.99", "25 coinz", "A bag of 25 coinz", "USD", 0.99m);
-            StandInStore.Catalog["coinz_10"] = new ProductMetadata("$0.49", "10 coinz", "A bag of 10 coinz", "USD", 0.49m);
-            StandInStore.Catalog["gems_5"] = new ProductMetadata("$0.29", "5 gems", "A bag of 5 gems", "USD", 0.29m);
-        }
-
         public void Dispose()
         {
             StandInStore.PayForPurchases = false;
