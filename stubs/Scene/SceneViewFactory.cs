@@ -62,8 +62,6 @@ namespace Scene
             return widget;
         }
 
-        // A floating view model that came with the first stack never got a widget, yet is destroyed
-        // when its view model leaves.
         private void Destroy(object vm)
         {
             Widget widget;

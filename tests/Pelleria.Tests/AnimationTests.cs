@@ -125,8 +125,9 @@ namespace Pelleria.Tests
             int started = 0;
             int finished = 0;
             IAnimator animator = presets.Animate(widget, preset(presets)).OnStarted(() => started++).OnFinished(() => finished++);
-            // The manager's first update measures 0 ms, so it samples the start.
+            // The manager's first update measures 0 ms, so it samples the start; started fires there.
             manager.Update();
+            Assert.Equal(1, started);
             int now = 0;
             for (int i = 0; i < timesAndStates.Length; i += 2)
             {
@@ -141,9 +142,7 @@ namespace Pelleria.Tests
             animator.Update(new AnimationDeltaTime(10));
             manager.Update();
             Assert.Equal(1, finished);
-            // Started fires on the first sample that sets visibility, so only presets that show or
-            // hide report it.
-            Assert.Equal(widget.Shown.HasValue ? 1 : 0, started);
+            Assert.Equal(1, started);
             Assert.Empty(Animators(manager));
         }
 

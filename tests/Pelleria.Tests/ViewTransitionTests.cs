@@ -55,6 +55,7 @@ namespace Pelleria.Tests
             Assert.InRange(View(sheet).Y, -height, -height / 2);
             program.RunUntil(() => View(sheet).Y == 0);
             Widget sheetView = View(sheet);
+            Assert.True(sheetView.X == 0 && sheetView.Visible);
             Show(detail);
             program.RunUntil(() => sheetView.IsDestroyed);
             Assert.Equal(-height, sheetView.Y);
@@ -65,6 +66,7 @@ namespace Pelleria.Tests
             Assert.InRange(View(dialog).Opacity, 0.01f, 0.99f);
             program.RunUntil(() => View(detail) == null);
             Assert.Equal(1, View(dialog).Opacity);
+            Assert.True(View(dialog).X == 0 && View(dialog).Visible);
             Assert.True(floatingView.IsDestroyed);
             Assert.Equal("dialog", Alive());
         }
@@ -91,6 +93,20 @@ namespace Pelleria.Tests
             Show(pusher);
             program.RunUntil(() => leftView.IsDestroyed);
             Assert.Equal(-1080, leftView.X);
+
+            // A pop after a push brings the pushed screen back from the side it left.
+            Show(left);
+            program.RunUntil(() => View(pusher) == null);
+            Show(pusher, left);
+            program.RunUntil(() => View(pusher).X == 0);
+            leftView = View(left);
+            Assert.Equal(1080, leftView.X);
+            Widget pusherView = View(pusher);
+            Show(left);
+            program.RunUntil(() => pusherView.IsDestroyed);
+            Assert.Equal(-1080, pusherView.X);
+            program.RunUntil(() => leftView.X == 0);
+            Assert.Same(leftView, View(left));
         }
 
         [Fact]
@@ -101,13 +117,15 @@ namespace Pelleria.Tests
             Show(first);
             Show(plain);
             Assert.Equal("plain", Alive());
+            Assert.True(View(plain).X == 0 && View(plain).Visible);
             Show(first, plain);
             Show(plain);
             Assert.Equal("plain", Alive());
 
             Show(fading, plain);
-            program.RunUntil(() => View(fading).Opacity == 1);
+            program.RunUntil(() => View(fading).X == 0 && View(fading).Opacity == 1);
             Widget fadingView = View(fading);
+            Assert.True(fadingView.Visible);
             Show(plain);
             Frame(50);
             Assert.InRange(fadingView.Opacity, 0.01f, 0.99f);
@@ -175,6 +193,24 @@ namespace Pelleria.Tests
             program.RunUntil(() => topView.IsDestroyed);
             Assert.True(fView.IsDestroyed);
             Assert.Equal("bottom", Alive());
+        }
+
+        [Fact]
+        public void TheFirstTopsFloatingViewIsCreatedInPlaceAndANewStackUnderTheSameTopIsAppliedAtOnce()
+        {
+            VM f = new VM("F", TransitionType.NONE), t = new VM("T", TransitionType.SLIDE_FROM_RIGHT, f);
+            VM r = new VM("r", TransitionType.NONE), q = new VM("q", TransitionType.NONE), u = new VM("u", TransitionType.NONE);
+            Show(t, r, q);
+            Assert.Equal("F q r T", Alive());
+            Assert.Equal(0, View(f).X);
+
+            Show(t, u);
+            Assert.Equal("F T u", Alive());
+            Widget uView = View(u), tView = View(t);
+            Show(u);
+            program.RunUntil(() => tView.IsDestroyed);
+            Assert.Same(uView, View(u));
+            Assert.Equal("u", Alive());
         }
 
         // A frame just before the change, so the new animation starts from about 0 ms.

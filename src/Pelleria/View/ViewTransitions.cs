@@ -163,11 +163,14 @@ namespace Wellelor.Pelleria.View
             // coming transition will trigger another pass.
             this.newVMs = new List<IVM>(pendingVMs);
             touched = false;
-            // First screen: every view is created in place and nothing is animated.
+            // First screen: every view, and the top's floating view, is created in place and nothing
+            // is animated.
             if (NoShowingVMs)
             {
                 log.Debug("No showing vm. Probably showing first screen of the game. Skip transition");
                 CreateAndDeleteViewsExcept(null);
+                if (NewTopVM != null && NewTopVM.HasFloatingVM())
+                    CreateFloatingView(NewTopVM.FloatingVM, true);
                 TransitionDone();
             }
             else if (NewCreatedTopVM)
@@ -213,10 +216,23 @@ namespace Wellelor.Pelleria.View
                 {
                     DeleteFloatingView(topInfo.vm.FloatingVM);
                 }
+                // A top that came in with a push brings the view it pushed away back from the side
+                // that view left.
+                if (topInfo.transitionType.IsPushTransition())
+                {
+                    defaultAnimations.Animate(ShowingInfo(NewTopVM).component,
+                        InAnimation(topInfo.transitionType.PusheeTransition()));
+                }
                 // TransitionOutDone deletes the old top and then commits the new stack.
                 TransitionOut(
                     topInfo
                 );
+            }
+            else
+            {
+                log.Debug("Same top vm, the stack under it is applied at once: {0}", ShowingTopVM);
+                CreateAndDeleteViewsExcept(null);
+                TransitionDone();
             }
         }
 
@@ -251,27 +267,7 @@ namespace Wellelor.Pelleria.View
             // While this flag is set, SetViews only records the stack and does not call
             // Synchronize.
             waitingForAnimation = true;
-            IProgrammaticAnimation animation = null;
-            switch (transitionType)
-            {
-                case TransitionType.SLIDE_FROM_RIGHT:
-                case TransitionType.PUSH_FROM_RIGHT:
-                    animation = defaultAnimations.SlideInFromRightProgrammatic();
-                    break;
-                case TransitionType.SLIDE_FROM_LEFT:
-                case TransitionType.PUSH_FROM_LEFT:
-                    animation = defaultAnimations.SlideInFromLeftProgrammatic();
-                    break;
-                case TransitionType.SLIDE_FROM_BOTTOM:
-                    // Moves from one scaled screen height below up to 0, with 200 as the duration
-                    // argument.
-                    float yMove = ui.Application.GetScaledScreenHeight();
-                    animation = defaultAnimations.SlideYProgrammatic(-yMove, 0, 200);
-                    break;
-                case TransitionType.APPEAR_WITH_FADE:
-                    animation = defaultAnimations.FadeIn(200, 1);
-                    break;
-            }
+            IProgrammaticAnimation animation = InAnimation(transitionType);
             if (animation != null)
             {
                 foreach (IComponent view in views)
@@ -286,7 +282,39 @@ namespace Wellelor.Pelleria.View
                 }
             }
             else
+            {
+                // Without an animation the views, created out of sight, are brought in sight at once.
+                foreach (IComponent view in views)
+                {
+                    view.X = 0;
+                    view.Visible = true;
+                }
                 TransitionInDone();
+            }
+        }
+
+        /// <summary>
+        /// The views come in out of sight, so every animation holds X at 0 where it does not slide X.
+        /// </summary>
+        IProgrammaticAnimation InAnimation(TransitionType transitionType)
+        {
+            switch (transitionType)
+            {
+                case TransitionType.SLIDE_FROM_RIGHT:
+                case TransitionType.PUSH_FROM_RIGHT:
+                    return defaultAnimations.SlideInFromRightProgrammatic();
+                case TransitionType.SLIDE_FROM_LEFT:
+                case TransitionType.PUSH_FROM_LEFT:
+                    return defaultAnimations.SlideInFromLeftProgrammatic();
+                case TransitionType.SLIDE_FROM_BOTTOM:
+                    // Moves from one scaled screen height below up to 0, with 200 as the duration
+                    // argument.
+                    float yMove = ui.Application.GetScaledScreenHeight();
+                    return defaultAnimations.SlideYProgrammatic(-yMove, 0, 200).MoveX(0, 0).ShowOnStart();
+                case TransitionType.APPEAR_WITH_FADE:
+                    return defaultAnimations.FadeIn(200, 1).MoveX(0, 0);
+            }
+            return null;
         }
 
         void TransitionOut(ViewTransitionInfo view)

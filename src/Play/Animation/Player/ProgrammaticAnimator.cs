@@ -52,8 +52,7 @@ namespace Wellelor.Play.Animation.Player {
             time = time.Add(deltaTime);
             time = time.Clamp(animation.AnimationLength);
             AnimationSample sample = animation.Sample(time);
-            // Started fires on the first sample that sets visibility, not on the first update.
-            if ((sample.Visible.IsUsed) && (!startedIsNotified)) {
+            if (!startedIsNotified) {
                 if (started != null) {
                     started();
                 }
