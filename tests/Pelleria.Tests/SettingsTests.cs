@@ -26,33 +26,38 @@ namespace Pelleria.Tests
                 vm.EmailUpdateFailedEmailInUse += () => seen.Add("in use");
                 vm.EmailInvalid += () => seen.Add("invalid on save");
                 vm.OnBack += () => seen.Add("back");
+                vm.SetResendValidationEmailDisabled += () => seen.Add("resend disabled");
 
                 vm.EmailEntered("ee_anna@new.example");
                 program.RunUntil(() => seen.Count == 1);
                 vm.EmailEntered("EE_BERT@mail.example");
                 program.RunUntil(() => seen.Count == 2);
                 vm.EmailEntered("ee_anna@new");
+                vm.EmailEntered(vm.ServerEmail);
+                vm.EmailEntered(vm.ServerEmail);
                 vm.EmailEntered("");
-                Assert.Equal(new[] { "valid", "taken", "invalid", "reset" }, seen);
+                Assert.Equal(new[] { "valid", "taken", "invalid", "valid", "valid", "reset" }, seen);
 
                 vm.Email = "ee_bert@mail.example";
                 vm.SaveEmailClicked();
-                program.RunUntil(() => seen.Count == 5);
+                program.RunUntil(() => seen.Count == 7);
                 vm.Email = "ee_anna@new";
                 vm.SaveEmailClicked();
-                program.RunUntil(() => seen.Count == 6);
-                Assert.Equal(new[] { "in use", "invalid on save" }, seen.GetRange(4, 2));
+                program.RunUntil(() => seen.Count == 8);
+                Assert.Equal(new[] { "in use", "invalid on save" }, seen.GetRange(6, 2));
                 Assert.Equal("ee_anna@mail.example", anna.Email);
 
                 vm.Email = "ee_anna@new.example";
                 vm.SaveEmailClicked();
-                program.RunUntil(() => seen.Count == 7);
-                Assert.Equal("back", seen[6]);
+                program.RunUntil(() => seen.Count == 9);
+                Assert.Equal("back", seen[8]);
                 Assert.Equal("ee_anna@new.example", anna.Email);
                 Assert.Equal("ee_anna@new.example", context.UserProfile.Email);
 
                 vm.ResendValidationEmailClicked();
-                program.RunUntil(() => TestProgram.Server.State.SentValidationEmails.Contains("ee_anna@new.example"));
+                program.RunUntil(() => seen.Count == 10);
+                Assert.Equal("resend disabled", seen[9]);
+                Assert.Contains("ee_anna@new.example", TestProgram.Server.State.SentValidationEmails);
             }
         }
 
@@ -67,6 +72,7 @@ namespace Pelleria.Tests
                 vm.NewPasswordInValid += () => seen.Add("new");
                 vm.RepeatPasswordInValid += () => seen.Add("repeat");
                 vm.OnBack += () => seen.Add("back");
+                vm.ResetRepeatPasswordInput += () => seen.Add("repeat reset");
 
                 vm.NewPasswordEntered("abc");
                 vm.SavePasswordClicked();
@@ -78,7 +84,7 @@ namespace Pelleria.Tests
 
                 vm.NewPasswordEntered("abcd2");
                 vm.SavePasswordClicked();
-                Assert.Equal("back", seen[4]);
+                Assert.Equal(new[] { "repeat reset", "back" }, seen.GetRange(4, 2));
                 program.RunUntil(() => cleo.Password == "abcd2");
                 Assert.True(program.Context.UserProfile.PasswordIsSet);
             }
@@ -107,15 +113,20 @@ namespace Pelleria.Tests
                 vm.UsernameEntered("eu dora");
                 vm.UsernameEntered("EU_TAKEN");
                 vm.UsernameEntered("eu_dora2");
-                Assert.Equal(new[] { "invalid", "invalid", "valid" }, seen);
+                vm.UsernameEntered("eu_dora2");
+                Assert.Equal(new[] { "invalid", "invalid", "valid", "valid" }, seen);
+                vm.BackClicked();
+                Assert.Equal("back", seen[4]);
+                Assert.Equal("eu_dora", dora.Username);
 
                 vm.SaveUsernameClicked();
                 program.RunUntil(() => changed != null);
                 Assert.Equal("eu_dora2", dora.Username);
                 Assert.Equal("eu_dora2", context.UserProfile.Username.Raw);
 
+                vm.UsernameEntered("eu dora");
                 vm.BackClicked();
-                Assert.Equal(new[] { "invalid", "invalid", "valid", "back", "canceled" }, seen);
+                Assert.Equal(new[] { "back", "invalid", "canceled" }, seen.GetRange(5, 3));
             }
         }
     }

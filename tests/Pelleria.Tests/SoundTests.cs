@@ -35,18 +35,25 @@ namespace Pelleria.Tests
         }
 
         [Fact]
-        public void StoredSoundOffSilencesUntilTheSettingIsTurnedOn()
+        public void TheProfilesSoundSettingSilencesClicksAtOnceAndAfterANewStartUntilItIsTurnedOn()
         {
             using (TestProgram program = new TestProgram())
             {
-                program.Context.Storage.Set("soundOn", "false");
+                program.SignIn("sound_off");
+                Assert.True(program.Context.UserProfile.IsSoundOn);
+                program.Context.UserProfile.SetSoundSetting(false);
+                program.Context.InteractNotifier.ButtonUp();
+                Assert.False(program.Context.UserProfile.IsSoundOn);
+
+                program.Controller.Start();
+                program.SignIn("sound_off_again");
                 program.Context.InteractNotifier.ButtonUp();
                 Assert.Equal(0, GameObject.Find("AudioEmitter.Buttons").GetComponent<AudioSource>().PlayCount);
+                Assert.False(program.Context.UserProfile.IsSoundOn);
 
-                program.Context.WavePlayer.SoundSettingChanged(true);
+                program.Context.UserProfile.SetSoundSetting(true);
                 program.Context.InteractNotifier.ButtonUp();
                 Assert.Equal("1 click1 0.5 0", Played("AudioEmitter.Buttons"));
-                Assert.Equal("false", program.Context.Storage.Get("soundOn"));
             }
         }
     }

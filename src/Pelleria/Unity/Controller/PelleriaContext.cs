@@ -159,7 +159,7 @@ namespace Wellelor.Pelleria.Unity.Controller
             EventReceiver = new ModelEventReceiver(EventService, Tasks);
             EventReceiver.Start(UserId);
             FindOpponent = new FindOpponentModel(UserProfileService, GameService, InviteManager, UserId);
-            UserProfile = new UserProfileModel(UserProfileService, UserId);
+            UserProfile = new UserProfileModel(UserProfileService, UserId, Storage, WavePlayer);
             UserProfile.Refresh("sign-in");
             UsernameChecker = new UsernameCheckerModel(UsernameService);
         }

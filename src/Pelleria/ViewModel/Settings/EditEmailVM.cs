@@ -189,8 +189,9 @@ namespace Wellelor.Pelleria.ViewModel.Settings
 
         private void OnEmailSent(IResponse<ResponseDTO> response)
         {
-            if (response.Success)
+            if (response.Success && SetResendValidationEmailDisabled != null)
             {
+                SetResendValidationEmailDisabled();
             }
         }
 
@@ -224,9 +225,10 @@ namespace Wellelor.Pelleria.ViewModel.Settings
             {
                 email = value;
                 // Matching the stored server address counts as valid at once, with no availability
-                // request and no change to state.
+                // request.
                 if (email.Equals(ServerEmail))
                 {
+                    state = InputState.VALID;
                     if (InputValid != null)
                     {
                         InputValid.Invoke();

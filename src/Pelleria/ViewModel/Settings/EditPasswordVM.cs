@@ -264,6 +264,7 @@ namespace Wellelor.Pelleria.ViewModel.Settings
                 {
                     if (!repeatPassword.Equals(newPassword))
                     {
+                        errorMessageRepeatPassword = "The passwords do not match";
                         if (RepeatPasswordInValid != null)
                         {
                             RepeatPasswordInValid();

@@ -132,6 +132,7 @@ namespace Wellelor.Pelleria.ViewModel.Settings
                 // Returning to the current server name counts as valid without asking the checker.
                 if (username.Equals(ServerUsername))
                 {
+                    state = InputState.VALID;
                     if (InputValid != null)
                     {
                         InputValid();
@@ -170,18 +171,18 @@ namespace Wellelor.Pelleria.ViewModel.Settings
 
 				bool available = usernameService.IsUsernameAvailable (username);
 				if (available) {
+					state = InputState.VALID;
 					if (InputValid != null) {
 						InputValid ();
 					}
 				} else {
+					state = InputState.ERROR;
 					if (InputInValid != null) {
 						InputInValid ();
 					}
 				}
 
 			}else{
-				// Only the format failure records ERROR; the availability results here only raise
-				// events and leave state as it was.
 				state = InputState.ERROR;
 				if (InputInValid != null)
 				{
@@ -193,14 +194,14 @@ namespace Wellelor.Pelleria.ViewModel.Settings
         public void BackClicked()
         {
             // Cancel is signalled unless a changed, non-blank name is in VALID state; in that case
-            // back does nothing.
+            // back leaves the screen.
             if (
                 !username.Equals(ServerUsername) &&
                 !username.Trim().Equals(String.Empty) &&
                 state == InputState.VALID
             )
             {
-              
+                OnBack();
             }
             else
             {

@@ -8,6 +8,8 @@ using Wellelor.Pelleria.Model;
 using Wellelor.Pelleria.Model.Game;
 using Wellelor.Pelleria.Protocol.Api.Userprofile;
 using Wellelor.Pelleria.Protocol.Shared;
+using Wellelor.Pelleria.Storage;
+using Wellelor.Play.Audio.Basic.Wave.Player;
 
 namespace Wellelor.Pelleria.Client.Model.UserProfile
 {
@@ -23,6 +25,10 @@ namespace Wellelor.Pelleria.Client.Model.UserProfile
 
         private readonly UserId userId;
 
+        private readonly ILocalStorage storage;
+
+        private readonly WavePlayer wavePlayer;
+
         /// <summary>
         /// Empty until the first reply, so Username reads null until then.
         /// </summary>
@@ -30,10 +36,12 @@ namespace Wellelor.Pelleria.Client.Model.UserProfile
 
         private bool tutorialCompleted;
 
-        public UserProfileModel(IPelleriaUserProfileService service, UserId userId)
+        public UserProfileModel(IPelleriaUserProfileService service, UserId userId, ILocalStorage storage, WavePlayer wavePlayer)
         {
             this.service = service;
             this.userId = userId;
+            this.storage = storage;
+            this.wavePlayer = wavePlayer;
         }
 
         public event Action<Coinz> CoinzChanged;
@@ -139,12 +147,16 @@ namespace Wellelor.Pelleria.Client.Model.UserProfile
         }
 
         /// <summary>
-        /// The profile reply carries none of these settings.
+        /// Kept on the device, as WavePlayer reads it: only "false" turns sound off.
         /// </summary>
         public bool IsSoundOn
         {
-            get { return false; }
+            get { return !storage.Get("soundOn").ToLower().Equals("false"); }
         }
+
+        /// <summary>
+        /// The profile reply carries none of these settings.
+        /// </summary>
 
         public bool IsChatEnabled
         {
@@ -269,6 +281,8 @@ namespace Wellelor.Pelleria.Client.Model.UserProfile
 
         public void SetSoundSetting(bool soundOn)
         {
+            storage.Set("soundOn", soundOn ? "true" : "false");
+            wavePlayer.SoundSettingChanged(soundOn);
         }
 
         public void SetNotificationsEnabled(bool notificationsEnabled)
