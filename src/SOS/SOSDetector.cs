@@ -127,7 +127,8 @@ namespace SOS
             Debug.Log("We have this many urls to choose from: " + urls.Length);
             // toggleIndex is static, so the rotation continues across instances and wraps to 0
             // after the last entry. A trailing newline gives an empty last entry, and SetUrl skips
-            // an empty URL.
+            // an empty URL. A list shorter than the last one wraps the index before it is used.
+            toggleIndex %= urls.Length;
             urlToSet = urls[toggleIndex];
             toggleIndex++;
             if (toggleIndex >= urls.Length)

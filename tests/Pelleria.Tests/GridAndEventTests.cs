@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using GameServer;
+using UnityEngine;
 using Wellelor.Pelleria.Model;
 using Wellelor.Pelleria.Model.Game;
 using Wellelor.Pelleria.Protocol.Api.Game;
@@ -153,6 +154,46 @@ namespace Pelleria.Tests
                 program.RunUntil(() => received.Count > 0);
 
                 Assert.True(program.Context.EventReceiver.Running);
+            }
+        }
+
+        [Fact]
+        public void ASecondSignInOrAResetStopsTheReceiverAndTheNextSignInPollsTheNewServer()
+        {
+            Server other = Server.Start(0);
+            try
+            {
+                using (TestProgram program = new TestProgram())
+                {
+                    program.SignIn("ev_first");
+                    ModelEventReceiver first = program.Context.EventReceiver;
+                    User second = program.SignIn("ev_second");
+                    Assert.False(first.Running);
+                    ModelEventReceiver onOldServer = program.Context.EventReceiver;
+
+                    PlayerPrefs.SetString("serverUrlOverride", other.Url);
+                    program.Context.Reset(null);
+                    Assert.False(onOldServer.Running);
+                    Assert.Null(program.Context.UserProfile);
+                    TestProgram.Server.State.QueueEvent(second.Id, ServerState.GameStarted, new Dictionary<string, object>());
+
+                    User onNewServer = other.State.AddUser("ev_new", "ev_new@mail.example", "secret");
+                    program.Context.PlayerCreated(onNewServer.Id, "session-" + onNewServer.Id);
+                    List<Dictionary<object, object>> received = GameStartedEvents(program);
+                    other.State.QueueEvent(onNewServer.Id, ServerState.GameStarted, new Dictionary<string, object> { { "gameId", 9 } });
+                    program.RunUntil(() => received.Count > 0);
+                    Assert.Equal(9L, Convert.ToInt64(received[0]["gameId"]));
+                    Assert.True(TestProgram.Server.State.Events.ContainsKey(second.Id));
+
+                    // An https server takes the session cookie too.
+                    PlayerPrefs.SetString("serverUrlOverride", "https://pelleria.example");
+                    program.Context.Reset(null);
+                    program.Context.PlayerCreated(onNewServer.Id, "session-" + onNewServer.Id);
+                }
+            }
+            finally
+            {
+                other.Stop();
             }
         }
     }

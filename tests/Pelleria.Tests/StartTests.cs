@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Wellelor.Pelleria.Asset;
@@ -34,7 +35,8 @@ namespace Pelleria.Tests
                 PlayerPrefs.DeleteKey("serverUrlOverride");
                 program.Context.Reset(null);
                 Assert.Equal("http://127.0.0.1:5080", program.Context.ServerUrl);
-                TestProgram.Server.State.SosUrls = new System.Collections.Generic.List<string> { TestProgram.Server.Url };
+                string slashed = TestProgram.Server.Url + "/";
+                TestProgram.Server.State.SosUrls = new List<string> { slashed };
 
                 program.Tap(100, 1900);
                 program.Tap(100, 100);
@@ -42,19 +44,33 @@ namespace Pelleria.Tests
                 program.Frame();
                 Assert.Empty(GUI.Labels);
                 TapPattern(program, "L");
-                string message = "Changing environment to: " + TestProgram.Server.Url;
+                string message = "Changing environment to: " + slashed;
                 program.RunUntil(() => GUI.Labels.Count == 1 && GUI.Labels[0].Contains(message));
                 Assert.Equal("http://127.0.0.1:5080", program.Context.ServerUrl);
+                int shown = program.Log.ToString().Length;
 
                 program.RunUntil(() => GUI.Labels.Count == 0);
-                Assert.Equal(TestProgram.Server.Url, program.Context.ServerUrl);
-                program.RunUntil(() => program.Log.ToString().Contains("Server state: running"));
+                Assert.Equal(slashed, program.Context.ServerUrl);
+                program.RunUntil(() => program.Log.ToString().Substring(shown).Contains("Server state: running"));
                 string saved = File.ReadAllText(Path.Combine(Application.persistentDataPath, "playerprefs.json"));
-                Assert.Contains(TestProgram.Server.Url, saved);
+                Assert.Contains(slashed, saved);
 
                 program.Controller.Start();
-                Assert.Equal(TestProgram.Server.Url, program.Context.ServerUrl);
+                Assert.Equal(slashed, program.Context.ServerUrl);
+
+                // A list of two used once, then a list of one.
+                Switch(program, TestProgram.Server.Url, TestProgram.Server.Url, "http://127.0.0.1:1");
+                Switch(program, slashed, slashed);
+                Assert.Equal(slashed, program.Context.ServerUrl);
             }
+        }
+
+        private static void Switch(TestProgram program, string expected, params string[] urls)
+        {
+            TestProgram.Server.State.SosUrls = new List<string>(urls);
+            TapPattern(program, "LLLRRRLLL");
+            program.RunUntil(() => GUI.Labels.Count == 1 && GUI.Labels[0].Contains("Changing environment to: " + expected));
+            program.RunUntil(() => GUI.Labels.Count == 0);
         }
 
         [Fact]

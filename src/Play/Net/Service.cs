@@ -531,7 +531,7 @@ namespace Wellelor.Play.Net {
 		private CookieContainer cookies = new CookieContainer();
 
 		public HttpService(string baseUrl, IReturnCodeMapper returnCodeMapper, IHttpServiceCallback serviceCallback) {
-			this.baseUrl = baseUrl;
+			BaseUrl = baseUrl;
 			this.returnCodeMapper = returnCodeMapper;
 			this.serviceCallback = serviceCallback;
 		}
@@ -557,7 +557,7 @@ namespace Wellelor.Play.Net {
 		private string GetDomainFromServerUrl() {
 			var serverUrl = baseUrl;
 
-			var httpIndex = serverUrl.IndexOf("http://") + 7;
+			var httpIndex = serverUrl.IndexOf("://") + 3;
 			var domain = serverUrl.Substring(httpIndex);
 			if(domain.IndexOf(":") > 0) {
 				domain = domain.Substring(0,domain.IndexOf(":"));

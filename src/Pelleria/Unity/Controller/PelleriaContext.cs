@@ -39,7 +39,8 @@ namespace Wellelor.Pelleria.Unity.Controller
 {
     /// <summary>
     /// The composition root: creates the program's classes once and keeps them where the game's
-    /// screens reach them. Reset rebuilds the network part; PlayerCreated builds the signed-in part.
+    /// screens reach them. Reset rebuilds the network part and drops the signed-in part; PlayerCreated
+    /// builds the signed-in part.
     /// </summary>
     public class PelleriaContext
     {
@@ -122,10 +123,19 @@ namespace Wellelor.Pelleria.Unity.Controller
 
         /// <summary>
         /// Rebuilds the network part against the server URL that holds now: the stored override,
-        /// else the brand's. environmentName is null when the hidden switch calls it.
+        /// else the brand's. environmentName is null when the hidden switch calls it. The signed-in part
+        /// belongs to the old server, so it is dropped: the login screens sign in again.
         /// </summary>
         public void Reset(string environmentName)
         {
+            StopEventReceiver();
+            UserId = null;
+            SessionId = null;
+            EventReceiver = null;
+            FindOpponent = null;
+            UserProfile = null;
+            UsernameChecker = null;
+
             string overrideUrl = PlayerPrefs.GetString("serverUrlOverride");
             ServerUrl = string.IsNullOrEmpty(overrideUrl) ? BrandParameters.ServerUrl : overrideUrl;
             log.Debug("Server URL: {0} (environment {1})", ServerUrl, environmentName);
@@ -152,6 +162,7 @@ namespace Wellelor.Pelleria.Unity.Controller
         /// </summary>
         public void PlayerCreated(long userId, string sessionId)
         {
+            StopEventReceiver();
             UserId = new UserId(userId);
             SessionId = new SessionId(sessionId);
             Service.SetCookie("sessionId", sessionId);
@@ -162,6 +173,14 @@ namespace Wellelor.Pelleria.Unity.Controller
             UserProfile = new UserProfileModel(UserProfileService, UserId, Storage, WavePlayer);
             UserProfile.Refresh("sign-in");
             UsernameChecker = new UsernameCheckerModel(UsernameService);
+        }
+
+        private void StopEventReceiver()
+        {
+            if (EventReceiver != null && EventReceiver.Running)
+            {
+                EventReceiver.Stop();
+            }
         }
 
         /// <summary>
