@@ -157,7 +157,6 @@ namespace Wellelor.Pelleria.Client.Model.UserProfile
         /// <summary>
         /// The profile reply carries none of these settings.
         /// </summary>
-
         public bool IsChatEnabled
         {
             get { return false; }
