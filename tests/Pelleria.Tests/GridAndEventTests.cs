@@ -49,11 +49,13 @@ namespace Pelleria.Tests
             Assert.Equal(new Uri("https://images.example/grid.png"), grid.ImageUrl);
 
             grid.OnOpponentTileRevealed(null, new TileReferenceModel(1, 0));
-            grid.Update(Grid("X   XX", Bonus(0, 0, 1, "5")), false);
+            // A covered tile whose marker changes stays covered.
+            grid.Update(Grid("X   XY", Bonus(0, 0, 1, "5")), false);
             Assert.Equal(new[] { "1,0" }, opponents);
             Assert.Equal(new[] { "0,1" }, mine);
             Assert.Empty(bonuses);
             Assert.False(grid.IsBlocked(new TileReferenceModel(1, 0)));
+            Assert.True(grid.IsBlocked(new TileReferenceModel(1, 2)));
 
             grid.Update(Grid("      ", Bonus(1, 2, 2, null)), true);
             Assert.Equal(new[] { "0,1" }, mine);
@@ -137,6 +139,18 @@ namespace Pelleria.Tests
                 Assert.False(program.Context.EventReceiver.Running);
                 Assert.Empty(received);
                 Assert.True(TestProgram.Server.State.Events.ContainsKey(me.Id));
+
+                // A restart while a pull is in flight leaves one polling loop, which a Stop ends.
+                program.Context.EventReceiver.Start(new UserId(me.Id));
+                program.RunUntil(() => !TestProgram.Server.State.Events.ContainsKey(me.Id));
+                program.Context.EventReceiver.Stop();
+                program.Context.EventReceiver.Start(new UserId(me.Id));
+                program.RunUntil(() => received.Count > 0);
+                program.Context.EventReceiver.Stop();
+                TestProgram.Server.State.QueueEvent(me.Id, ServerState.GameStarted, new Dictionary<string, object>());
+                clock.Restart();
+                program.RunUntil(() => clock.ElapsedMilliseconds > 2500);
+                Assert.Single(received);
             }
         }
 

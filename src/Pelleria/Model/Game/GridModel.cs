@@ -194,9 +194,9 @@ namespace Wellelor.Pelleria.Model.Game
                             var i = rowIndex * newGridDTO.ColumnCount + columnIndex;
                             // CharAt reads the local box copy, not the old DTO. Indexes past the
                             // end of the old box string count as changed.
-                            if (i >= gridDTO.Boxes.Length || CharAt(tile) != newGridDTO.Boxes[i]) {
+                            if ((i >= gridDTO.Boxes.Length || CharAt(tile) != newGridDTO.Boxes[i]) && newGridDTO.Boxes[i] == ' ') {
                                 log.Debug ("Revealing" + rowIndex + " " + columnIndex);
-                                // Each difference is reported as this player's reveal.
+                                // Each tile that turned into a space is reported as this player's reveal.
                                 // OnMeTileRevealed ignores tiles that are already uncovered.
                                 OnMeTileRevealed (new TileReferenceModel (rowIndex, columnIndex));
                             }

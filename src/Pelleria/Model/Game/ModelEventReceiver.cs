@@ -73,12 +73,13 @@ namespace Wellelor.Pelleria.Model.Game
 		private void Poll (UserId userId)
 		{
 			// Polls from a Stop issued while a pull is in flight still deliver their events, but
-			// do not reschedule.
+			// do not reschedule, even when a new Start has begun polling since.
+			IScheduledTask polling = task;
 			service.Pull (userId.Raw)
 				.Callback (response => {
 				// The next poll is scheduled before the events are handled, so a handler that
 				// throws does not stop polling.
-				if (!stopped)
+				if (!stopped && task == polling)
 					FetchEvents ();
 				Receive (response.DTO.Events);
 			});

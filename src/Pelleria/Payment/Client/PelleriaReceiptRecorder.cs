@@ -22,8 +22,8 @@ namespace Wellelor.Pelleria.Payment.Client
         private UserId userId;
         private IAnalyticsLogger analyticsLogger;
         /// <summary>
-        /// Only the latest receipt is kept. The success analytics use whatever receipt is cached
-        /// when the server reply arrives.
+        /// Only the latest receipt is kept; the success analytics take the receipt that each reply
+        /// answers.
         /// </summary>
         private Play.Payment.Client.Receipt cachedReceipt;
 
@@ -83,20 +83,20 @@ namespace Wellelor.Pelleria.Payment.Client
                 });
             log.Debug("Base64 encoded receipt data: {0}", base64encoded);
 
-            // Cached before the request is made so that the reply callback can log the purchase.
+            // Cached before the request is made; the reply callback logs the receipt it answers.
             cachedReceipt = receipt;
 
             var createRequestDTO = new PelleriaCreatePurchaseUsingReceiptRequestDTO(receiptType, base64encoded,
                                                                                        priceDTO, receipt.Product.Product.Name);
 
-            purchaseService.CreateUsingReceipt(userId.Raw, createRequestDTO).Callback(PurchaseResult);
+            purchaseService.CreateUsingReceipt(userId.Raw, createRequestDTO).Callback(response => PurchaseResult(response, receipt));
         }
 
         /// <summary>
         /// Logs the transaction and one item, using the client-side price and currency from the
-        /// cached receipt.
+        /// receipt.
         /// </summary>
-        private void LogSuccessfulPurchase()
+        private void LogSuccessfulPurchase(Play.Payment.Client.Receipt cachedReceipt)
         {
             var price = Convert.ToDouble(cachedReceipt.Product.Price.ClientPrice.Amount);
             var currency = cachedReceipt.Product.Price.ClientPrice.Currency.Raw;
@@ -120,7 +120,7 @@ namespace Wellelor.Pelleria.Payment.Client
             analyticsLogger.LogException(message, stack);
         }
 
-        private void PurchaseResult(IResponse<PelleriaCreatePurchaseResponseDTO> response)
+        private void PurchaseResult(IResponse<PelleriaCreatePurchaseResponseDTO> response, Play.Payment.Client.Receipt receipt)
         {
             // The try also covers reading response.DTO. Analytics run only after PurchaseWorked
             // returns, so only credited purchases are logged as successful. Exceptions other than
@@ -128,7 +128,7 @@ namespace Wellelor.Pelleria.Payment.Client
             try
             {
                 PurchaseWorked(response.DTO);
-                LogSuccessfulPurchase();
+                LogSuccessfulPurchase(receipt);
             }
             catch (ReceiptExhaustedException e)
             {

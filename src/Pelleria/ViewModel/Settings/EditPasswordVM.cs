@@ -208,6 +208,7 @@ namespace Wellelor.Pelleria.ViewModel.Settings
                 // to three characters are.
                 if (newPassword.Length < 4 && newPassword.Length > 0)
                 {
+                    newPasswordState = InputState.ERROR;
                     if (NewPasswordInValid != null)
                     {
                         NewPasswordInValid();
@@ -215,11 +216,13 @@ namespace Wellelor.Pelleria.ViewModel.Settings
                 }
                 else
                 {
+                    newPasswordState = InputState.DEFAULT;
                     // Changing the new password re-checks an already typed repeat, so the mismatch
                     // appears on the repeat field rather than the one being edited.
                     if (repeatPassword != null && !repeatPassword.Equals(String.Empty) && !repeatPassword.Equals(newPassword))
                     {
                         errorMessageRepeatPassword = "The passwords do not match";
+                        repeatPasswordState = InputState.ERROR;
 
                         if (RepeatPasswordInValid != null)
                         {
@@ -251,10 +254,12 @@ namespace Wellelor.Pelleria.ViewModel.Settings
             if (!repeatPassword.Equals(value))
             {
                 repeatPassword = value;
+                repeatPasswordState = InputState.DEFAULT;
                 // Empty is again left unflagged; any non-empty repeat of four or more characters
                 // is compared against the new password.
                 if (repeatPassword.Length < 4 && repeatPassword.Length > 0)
                 {
+                    repeatPasswordState = InputState.ERROR;
                     if (RepeatPasswordInValid != null)
                     {
                         RepeatPasswordInValid();
@@ -265,6 +270,7 @@ namespace Wellelor.Pelleria.ViewModel.Settings
                     if (!repeatPassword.Equals(newPassword))
                     {
                         errorMessageRepeatPassword = "The passwords do not match";
+                        repeatPasswordState = InputState.ERROR;
                         if (RepeatPasswordInValid != null)
                         {
                             RepeatPasswordInValid();
