@@ -24,6 +24,6 @@ namespace Wellelor.Play.Net {
 			this.errorCode = errorCode;
 		}
 
-		private int PlayErrorCode { get {return errorCode;}} 
+		public int PlayErrorCode { get {return errorCode;}} 
 	}
 }

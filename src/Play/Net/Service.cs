@@ -116,6 +116,7 @@ namespace Wellelor.Play.Net {
 			});
 
 			notify.WaitOne();
+			notify.Close();
 
 			return returnValue;
 		}
@@ -185,7 +186,7 @@ namespace Wellelor.Play.Net {
 
 		private void InitRequest(CookieContainer cookies) {
 			httpRequest = (HttpWebRequest)WebRequest.Create(url);
-			// A 5 second timeout, which BeginGetResponse does not apply itself.
+			// A 5 second timeout, which BeginGetResponse does not apply itself: AbortOnTimeout does.
 			httpRequest.Timeout = 5000;
 
 			// Each request uses its own connection, with no connection reuse.
@@ -255,7 +256,7 @@ namespace Wellelor.Play.Net {
 			DebugLogRequest();
 			//Either we can perform the request body asynchronously...
 			if(RequestBody == null) {
-				httpRequest.BeginGetResponse(HandleResponse, httpRequest);
+				AbortOnTimeout(httpRequest.BeginGetResponse(HandleResponse, httpRequest));
 			}
 			//...or we are sending the requestBody first and then wait for a response.
 			else {
@@ -275,13 +276,19 @@ namespace Wellelor.Play.Net {
 				}
 				
 				// Uses the async state's request, which is the same object as httpRequest.
-				httpRequest.BeginGetResponse(HandleResponse, request);
+				AbortOnTimeout(httpRequest.BeginGetResponse(HandleResponse, request));
 			}
 			catch(WebException) {
-				// On a failed stream the response path runs anyway, so the caller still gets
-				// exactly one failure response.
-				HandleResponse(result);
+				// On a failed stream there is no response, so the caller still gets exactly one
+				// failure response.
+				DebugLogResponse(null);
+				NotifyResponse(null);
 			}
+		}
+
+		private void AbortOnTimeout(IAsyncResult result) {
+			System.Threading.ThreadPool.RegisterWaitForSingleObject(result.AsyncWaitHandle,
+				(state, timedOut) => { if(timedOut) httpRequest.Abort(); }, null, httpRequest.Timeout, true);
 		}
 
 		public void HandleResponse(IAsyncResult result) {

@@ -44,9 +44,9 @@ namespace Wellelor.Play.Animation.Manager {
             added.Clear();
             DateTime now = DateTime.Now;
             // The elapsed time is wall-clock time truncated to whole milliseconds; for example,
-            // 16.7 ms between calls gives 16.
+            // 16.7 ms between calls gives 16, and the 0.7 ms left carries over to the next call.
             int ElapsedMilliseconds = (int) (now - timeLastUpdate).TotalMilliseconds;
-            timeLastUpdate = now;
+            timeLastUpdate = timeLastUpdate.AddMilliseconds(ElapsedMilliseconds);
             AnimationDeltaTime deltaTime = new AnimationDeltaTime(ElapsedMilliseconds);
             List<IAnimator> finished = new List<IAnimator>();
             foreach (IAnimator animator in animators) {
