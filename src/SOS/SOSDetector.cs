@@ -119,6 +119,7 @@ namespace SOS
                 message = "Error: " + www.error + " for " + www.url;
                 messageStartTime = DateTime.Now;
             }
+            www.Dispose();
         }
 
         private void DecideUrlAndSetEnvironment(string urlList)

@@ -10,7 +10,7 @@ namespace UnityEngine
     /// UNITY_WWW_REWRITE ("prefix=replacement") sends a URL that starts with the prefix to the
     /// replacement instead; url keeps the URL as given.
     /// </summary>
-    public class WWW
+    public class WWW : IDisposable
     {
         private static readonly HttpClient client = new HttpClient();
 
@@ -75,6 +75,13 @@ namespace UnityEngine
                 error = e.Message;
             }
             done = true;
+        }
+
+        /// <summary>
+        /// The fetch has let go of its connection when it is done, so nothing is left to release.
+        /// </summary>
+        public void Dispose()
+        {
         }
     }
 }
