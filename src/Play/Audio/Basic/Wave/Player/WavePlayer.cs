@@ -53,8 +53,8 @@ namespace Wellelor.Play.Audio.Basic.Wave.Player {
                 if (!soundOnFetched) {
                     // The setting is read once and then cached; only the exact text "false", in
                     // any letter case, turns sound off.
-                    string soundOnOctets = storage.Get("soundOn");
-                    if (soundOnOctets.ToLower().Equals("false")) {
+                    string soundOnSetting = storage.Get("soundOn");
+                    if (soundOnSetting.ToLower().Equals("false")) {
                         // can't cope with other false variants, may be others, e.g. 0
                         cachedSoundOn = false;
                     } else {
