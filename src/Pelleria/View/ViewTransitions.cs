@@ -114,8 +114,7 @@ namespace Wellelor.Pelleria.View
         {
             get
             {
-                bool all = ShowingTopVM != null;
-                return all;
+                return ShowingTopVM != null;
             }
         }
 
