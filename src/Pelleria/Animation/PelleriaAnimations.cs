@@ -76,12 +76,12 @@ namespace Wellelor.Pelleria.Animation
         /// Unlike the horizontal slides this has no ShowOnStart, so the component's visibility is
         /// left as it is.
         /// </summary>
-        public IProgrammaticAnimation SlideYProgrammatic(float startY, float endY, int frames = 200)
+        public IProgrammaticAnimation SlideYProgrammatic(float startY, float endY, int duration = 200)
         {
             IProgrammaticAnimation animation = animator.Animation()
                 .FromY(startY)
                 .ToY(endY)
-                .Duration(frames)
+                .Duration(duration)
                 .EaseInOut();
             return animation;
         }
