@@ -150,10 +150,10 @@ namespace Wellelor.Pelleria.ViewModel.Game
             OnBack();
         }
 
-        private void Model_SearchResultUpdated(List<FoundOpponentModel> obj) {
+        private void Model_SearchResultUpdated(List<FoundOpponentModel> searchResult) {
             // The forwarding handlers call the view events without a null check, so the view must
             // subscribe to them before the model raises anything.
-            SearchResultUpdated(obj);
+            SearchResultUpdated(searchResult);
         }
 
         public void EnterText(string text) {
