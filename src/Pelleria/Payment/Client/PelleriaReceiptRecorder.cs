@@ -96,20 +96,20 @@ namespace Wellelor.Pelleria.Payment.Client
         /// Logs the transaction and one item, using the client-side price and currency from the
         /// receipt.
         /// </summary>
-        private void LogSuccessfulPurchase(Play.Payment.Client.Receipt cachedReceipt)
+        private void LogSuccessfulPurchase(Play.Payment.Client.Receipt receipt)
         {
-            var price = Convert.ToDouble(cachedReceipt.Product.Price.ClientPrice.Amount);
-            var currency = cachedReceipt.Product.Price.ClientPrice.Currency.Raw;
+            var price = Convert.ToDouble(receipt.Product.Price.ClientPrice.Amount);
+            var currency = receipt.Product.Price.ClientPrice.Currency.Raw;
 
-            analyticsLogger.LogTransaction(cachedReceipt.Id.Raw, "Store",
+            analyticsLogger.LogTransaction(receipt.Id.Raw, "Store",
                                            price,
                                            0,
                                            0,
                                            currency);
 
-            analyticsLogger.LogItem(cachedReceipt.Id.Raw, cachedReceipt.Product.Product.Name,
-                                    cachedReceipt.Product.Description.Title,
-                                    cachedReceipt.Product.Description.Description,
+            analyticsLogger.LogItem(receipt.Id.Raw, receipt.Product.Product.Name,
+                                    receipt.Product.Description.Title,
+                                    receipt.Product.Description.Description,
                                     price, 1,
                                     currency);
 
