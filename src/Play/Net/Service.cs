@@ -414,9 +414,7 @@ namespace Wellelor.Play.Net {
 			using(var stream = webResponse.GetResponseStream()) {
 				
 				// Reads with the StreamReader default of UTF-8 whatever charset the header gives.
-				var returnString = new StreamReader(stream).ReadToEnd();
-				
-				return returnString;
+				return new StreamReader(stream).ReadToEnd();
 			}
 		}
 		

@@ -9,8 +9,7 @@ namespace Wellelor.Play.Localization.Language.Detect.Unity {
         /// Maps the device language to a supported language code.
         /// </summary>
         public LanguageCode Detect() {
-            LanguageCode language = TranslateFromUnity(Application.systemLanguage);
-            return language;
+            return TranslateFromUnity(Application.systemLanguage);
         }
 
         private LanguageCode TranslateFromUnity(SystemLanguage unityLanguage) {
